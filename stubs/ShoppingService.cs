@@ -37,7 +37,7 @@ namespace ListBoxDrillDown.Stubs
                 string id = context.Request.QueryString["CategoryID"];
 
                 // The requested category and its direct children, or none when the ID is unknown.
-                var rows = this._Rows.Where(row => row[0] == id || row[1] == id);
+                var rows = this._Rows.Where(row => row[0] == id || row[1] == id).ToList();
 
                 XElement response = new XElement(ns + "GetCategoryInfoResponse",
                     new XElement(ns + "Ack", rows.Any() ? "Success" : "Failure"),

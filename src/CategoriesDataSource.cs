@@ -15,7 +15,7 @@ namespace ListBoxDrillDown
 
         public async Task<Categories> CallGetCategoryInfo(int CategoryID)
         {
-            HttpClient httpClient = new HttpClient();
+            using HttpClient httpClient = new HttpClient();
 
             string UserToken = "YOUR-EBAY-APP-ID";
 
@@ -23,9 +23,9 @@ namespace ListBoxDrillDown
 
             string RequestURL = callname + "&appid=" + UserToken + "&version=679&siteid=0&CategoryID=" + CategoryID.ToString() + "&IncludeSelector=ChildCategories";
 
-            HttpResponseMessage httpResponse = await httpClient.GetAsync(RequestURL);
+            using HttpResponseMessage httpResponse = await httpClient.GetAsync(RequestURL);
 
-            Stream responseStream = await httpResponse.Content.ReadAsStreamAsync();
+            using Stream responseStream = await httpResponse.Content.ReadAsStreamAsync();
 
             XDocument xDoc = XDocument.Load(responseStream);
 

@@ -37,13 +37,13 @@ namespace ListBoxDrillDown
                 from CategoryXml in xDoc.Descendants(ns + "Category")
                 select new
                 {
-                    CategoryID = (string)CategoryXml.Element(ns + "CategoryID").Value,
+                    CategoryID = CategoryXml.Element(ns + "CategoryID").Value,
 
-                    CategoryParentID = (string)CategoryXml.Element(ns + "CategoryParentID").Value,
+                    CategoryParentID = CategoryXml.Element(ns + "CategoryParentID").Value,
 
-                    CategoryName = (string)CategoryXml.Element(ns + "CategoryName").Value,
+                    CategoryName = CategoryXml.Element(ns + "CategoryName").Value,
 
-                    LeafCategory = (string)CategoryXml.Element(ns + "LeafCategory").Value
+                    LeafCategory = CategoryXml.Element(ns + "LeafCategory").Value
 
                 };
 

@@ -17,11 +17,11 @@ namespace ListBoxDrillDown
         {
             using HttpClient httpClient = new HttpClient();
 
-            string UserToken = "YOUR-EBAY-APP-ID";
+            string AppID = "YOUR-EBAY-APP-ID";
 
             string callname = "http://open.api.ebay.com/Shopping?callname=GetCategoryInfo";
 
-            string RequestURL = callname + "&appid=" + UserToken + "&version=679&siteid=0&CategoryID=" + CategoryID.ToString() + "&IncludeSelector=ChildCategories";
+            string RequestURL = callname + "&appid=" + AppID + "&version=679&siteid=0&CategoryID=" + CategoryID.ToString() + "&IncludeSelector=ChildCategories";
 
             using HttpResponseMessage httpResponse = await httpClient.GetAsync(RequestURL);
 
